@@ -326,6 +326,21 @@ public class Menu : MonoBehaviour
         Application.LoadLevel("memoryHard");
     }
 
+    // Config screen buttons.
+    public void DeleteAllData(){
+        PlayerPrefs.DeleteAll();
+    }
+
+    public void MuteSounds(){
+        PlayerPrefs.SetInt("muteIsOn", 1 - PlayerPrefs.GetInt("muteIsOn"));
+        AudioListener.pause = PlayerPrefs.GetInt("muteIsOn") == 1;
+    }
+
+    public void ChangeLanguage(){
+        PlayerPrefs.SetInt("lang", 1 - PlayerPrefs.GetInt("lang"));
+        PlayerPrefs.SetInt("languageHasBeenSet", 1);
+    }
+
     public void OpenSpotProURL(){
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.spot");
     }

@@ -1,0 +1,40 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows the Classic instructions on one screen; a tap marks them as seen and opens the Classic menu.
+/// </summary>
+public class ClassicInstScript : MonoBehaviour {
+
+	public GameObject enScreen1;
+	public GameObject esScreen1;
+
+	// Use this for initialization
+	void Start () {
+
+		// Stays 1 until the tap sets it back to 0 on the way to the menu.
+		PlayerPrefs.SetInt("gameisrunning", 1);
+
+		if (PlayerPrefs.GetInt("lang") == 0)
+		{
+			enScreen1.SetActive(true);
+		}
+
+		if (PlayerPrefs.GetInt("lang") == 1)
+		{
+			esScreen1.SetActive(true);
+		}
+
+	}
+
+	// Update is called once per frame
+	void Update () {
+
+		if((Input.touchCount>0 && Input.GetTouch(0).phase==TouchPhase.Began) || Input.GetMouseButtonDown(0)){
+			PlayerPrefs.SetInt("gameisrunning", 0);
+			// Records that the instructions have been seen.
+			PlayerPrefs.SetInt("classicInstRun", 1);
+			Application.LoadLevel("menuNormal");
+		}
+
+	}
+}
