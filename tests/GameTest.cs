@@ -39,7 +39,7 @@ public abstract class GameTest : IDisposable
         Player.SceneLoaded += loads.Add;
     }
 
-    public void Dispose()
+    public virtual void Dispose()
     {
         Player.SceneLoaded -= loads.Add;
         Console.SetOut(oldOut);
