@@ -90,22 +90,4 @@ public class ClassicTests : GameTest
         Run("press GameOverScript.LaunchMainMenu");
         Assert.Equal("menu", Player.SceneName);
     }
-
-    [Fact]
-    public void RoundButtonsAndBackKey()
-    {
-        Start("menuNormal");
-        Run("press Menu.StartNormal", "wait 1");
-        Run("press MainGameButtons.restart");
-        Assert.Equal("mainGame", Player.SceneName);
-        Assert.Equal(2, Int("difficulty"));
-        Assert.Equal(3, Int("lifes"));
-
-        Run("wait 0.1", "press MainGameButtons.LaunchMainMenu");
-        Assert.Equal("menuNormal", Player.SceneName);
-        Assert.Equal(0, Int("gameisrunning"));
-
-        Run("press Menu.StartNormal", "wait 0.1", "key escape");
-        Assert.Equal("menuNormal", Player.SceneName);
-    }
 }

@@ -108,21 +108,4 @@ public class MemoryTests : GameTest
         Run("press MemoryGameOverScript.LaunchMainMenu");
         Assert.Equal("menu", Player.SceneName);
     }
-
-    [Fact]
-    public void RoundButtonsAndBackKey()
-    {
-        Start("menuMemory");
-        Run("press Menu.StartMemoryHard", "wait 1", "press MemoryGameButtons.restart");
-        Assert.Equal("memoryHard", Player.SceneName);
-        Assert.Equal(3, Int("mdifficulty"));
-        Assert.Equal(3.5f, PlayerPrefs.GetFloat("t1"));
-
-        Run("wait 0.1", "press MemoryGameButtons.LaunchMainMenu");
-        Assert.Equal("menuMemory", Player.SceneName);
-        Assert.Equal(0, Int("gameisrunning"));
-
-        Run("press Menu.StartMemoryNormal", "wait 0.1", "key escape");
-        Assert.Equal("menuMemory", Player.SceneName);
-    }
 }

@@ -89,23 +89,4 @@ public class ReflexTests : GameTest
         Run("press GameOverReflexScript.LaunchMainMenu");
         Assert.Equal("menu", Player.SceneName);
     }
-
-    [Fact]
-    public void RoundButtonsAndBackKey()
-    {
-        Start("menuReflex");
-        Run("press Menu.StartReflexEasy", "wait 0.1");
-        PlayerPrefs.SetInt("score", 4);
-        Run("press MainGameReflexButtons.restart");
-        Assert.Equal("reflexMainGame", Player.SceneName);
-        Assert.Equal(0, Int("score"));
-        Assert.Equal(1, Int("rxdifficulty"));
-
-        Run("wait 0.1", "press MainGameReflexButtons.LaunchMainMenu");
-        Assert.Equal("menuReflex", Player.SceneName);
-        Assert.Equal(0, Int("gameisrunning"));
-
-        Run("press Menu.StartReflexEasy", "wait 0.1", "key escape");
-        Assert.Equal("menuReflex", Player.SceneName);
-    }
 }

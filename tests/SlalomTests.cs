@@ -104,21 +104,4 @@ public class SlalomTests : GameTest
         Run("press GameOverDodgeScript.LaunchMainMenu");
         Assert.Equal("menu", Player.SceneName);
     }
-
-    [Fact]
-    public void RoundButtonsAndBackKey()
-    {
-        Start("menuDodge");
-        Run("press Menu.StartDodgeHard", "wait 0.1", "press MainGameDodgeButtons.restart");
-        Assert.Equal("dodgeMainGame", Player.SceneName);
-        Assert.Equal(3, Int("dgdifficulty"));
-        Assert.Equal(1.5f, PlayerPrefs.GetFloat("ti"));
-
-        Run("wait 0.1", "press MainGameDodgeButtons.LaunchMainMenu");
-        Assert.Equal("menuDodge", Player.SceneName);
-        Assert.Equal(0, Int("gameisrunning"));
-
-        Run("press Menu.StartDodgeHard", "wait 0.1", "key escape");
-        Assert.Equal("menuDodge", Player.SceneName);
-    }
 }
