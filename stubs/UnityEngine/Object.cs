@@ -37,13 +37,7 @@ namespace UnityEngine
             {
                 copy.Attach(component.Copy());
             }
-            if (copy.activeSelf)
-            {
-                foreach (MonoBehaviour script in copy.components.OfType<MonoBehaviour>().ToList())
-                {
-                    script.Send("Awake");
-                }
-            }
+            Player.Send(copy, "Awake");
             return copy;
         }
 

@@ -134,8 +134,8 @@ namespace UnityEngine
             }
             foreach ((GameObject first, GameObject second) in now.Except(touching).ToList())
             {
-                Player.Send(first, "OnCollisionEnter", script => true, script => { }, new Collision());
-                Player.Send(second, "OnCollisionEnter", script => true, script => { }, new Collision());
+                Player.Send(first, "OnCollisionEnter", new Collision());
+                Player.Send(second, "OnCollisionEnter", new Collision());
             }
             touching = now;
         }

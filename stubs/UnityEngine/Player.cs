@@ -54,7 +54,7 @@ namespace UnityEngine
         public static void Frame()
         {
             frame++;
-            Send("Start", script => !script.started, script => script.started = true);
+            StartDue();
             Send("FixedUpdate");
             Physics.Step();
             Send("Update");
@@ -96,28 +96,38 @@ namespace UnityEngine
             Send("OnApplicationQuit");
         }
 
-        internal static void Send(string message, params object[] args)
-        {
-            Send(message, script => true, script => { }, args);
-        }
-
-        static void Send(string message, Func<MonoBehaviour, bool> due, Action<MonoBehaviour> before, params object[] args)
+        static void Send(string message)
         {
             foreach (GameObject o in objects.ToList())
             {
-                Send(o, message, due, before, args);
+                Send(o, message);
             }
         }
 
         /// <summary>Sends the message to each script of the object while the object is active and live.</summary>
-        internal static void Send(GameObject o, string message, Func<MonoBehaviour, bool> due, Action<MonoBehaviour> before, params object[] args)
+        internal static void Send(GameObject o, string message, params object[] args)
         {
             foreach (MonoBehaviour script in o.components.OfType<MonoBehaviour>().ToList())
             {
-                if (o.activeSelf && !o.destroyed && !script.destroyed && due(script))
+                if (o.activeSelf && !o.destroyed && !script.destroyed)
                 {
-                    before(script);
                     script.Send(message, args);
+                }
+            }
+        }
+
+        /// <summary>Start, once, for each script of an active object that has not had it.</summary>
+        static void StartDue()
+        {
+            foreach (GameObject o in objects.ToList())
+            {
+                foreach (MonoBehaviour script in o.components.OfType<MonoBehaviour>().ToList())
+                {
+                    if (o.activeSelf && !o.destroyed && !script.destroyed && !script.started)
+                    {
+                        script.started = true;
+                        script.Send("Start");
+                    }
                 }
             }
         }
@@ -195,7 +205,7 @@ namespace UnityEngine
             SceneManager.builders[scene]();
             foreach (GameObject o in objects.Skip(firstNew).ToList())
             {
-                Send(o, "Awake", script => true, script => { });
+                Send(o, "Awake");
             }
             SceneLoaded?.Invoke(scene);
         }
