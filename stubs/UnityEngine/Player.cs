@@ -91,8 +91,10 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Start for the scripts of a scene loaded in the last frame, as the engine runs it before any quit, then the quit message.</summary>
         public static void Quit()
         {
+            StartDue();
             Send("OnApplicationQuit");
         }
 
