@@ -8,9 +8,19 @@ using GoogleMobileAds.Api;
 public class AdsScript : MonoBehaviour
 {
     private BannerView bannerView;
+    private static AdsScript instance;
     
     void Start()
     {
+        // The kept object already shows the banner, so the copy that comes with a later menu load
+        // goes before its first Update.
+        if (instance != null)
+        {
+            gameObject.SetActive(false);
+            Destroy(gameObject);
+            return;
+        }
+        instance = this;
         string adUnitId ="YOUR_AD_UNIT_ID";
         this.bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Top);
 

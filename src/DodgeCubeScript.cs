@@ -55,8 +55,7 @@ public class DodgeCubeScript : MonoBehaviour
         PlayerPrefs.SetFloat("ti",ti);
         PlayerPrefs.SetFloat("tf",tf);
         Debug.Log("ACCELERATED");
-        // Only the first and last branches of each difficulty can match; a runs value outside
-        // them, such as 5 on difficulty 2, leaves the force unchanged.
+        // The branches of each difficulty cover every runs value, so each speed-up raises the force.
         if(PlayerPrefs.GetInt("dgdifficulty") == 1)
         {
             if(PlayerPrefs.GetInt("runs") < 2)
@@ -67,13 +66,13 @@ public class DodgeCubeScript : MonoBehaviour
                 forcey = forcey*facc;
                 PlayerPrefs.SetFloat("forcey",forcey);
             }
-            else if(PlayerPrefs.GetInt("runs") > 5 && PlayerPrefs.GetInt("runs") < 5)
+            else if(PlayerPrefs.GetInt("runs") >= 2 && PlayerPrefs.GetInt("runs") < 5)
             {
                 facc = 1.1f;
                 forcey = forcey*facc;
                 PlayerPrefs.SetFloat("forcey",forcey);
             }
-            else if(PlayerPrefs.GetInt("runs") > 10 && PlayerPrefs.GetInt("runs") < 10)
+            else if(PlayerPrefs.GetInt("runs") >= 5 && PlayerPrefs.GetInt("runs") <= 10)
             {
                 facc = 1.05f;
                 forcey = forcey*facc;
@@ -95,13 +94,13 @@ public class DodgeCubeScript : MonoBehaviour
                 forcey = forcey*facc;
                 PlayerPrefs.SetFloat("forcey",forcey);
             }
-            else if(PlayerPrefs.GetInt("runs") > 5 && PlayerPrefs.GetInt("runs") < 6)
+            else if(PlayerPrefs.GetInt("runs") >= 5 && PlayerPrefs.GetInt("runs") <= 10)
             {
                 facc = 1.1f;
                 forcey = forcey*facc;
                 PlayerPrefs.SetFloat("forcey",forcey);
             }
-            else if(PlayerPrefs.GetInt("runs") > 10 && PlayerPrefs.GetInt("runs") < 15)
+            else if(PlayerPrefs.GetInt("runs") > 10 && PlayerPrefs.GetInt("runs") <= 15)
             {
                 facc = 1.05f;
                 forcey = forcey*facc;
@@ -123,7 +122,7 @@ public class DodgeCubeScript : MonoBehaviour
                 forcey = forcey*facc;
                 PlayerPrefs.SetFloat("forcey",forcey);
             }
-            else if(PlayerPrefs.GetInt("runs") > 6 && PlayerPrefs.GetInt("runs") < 7)
+            else if(PlayerPrefs.GetInt("runs") >= 6 && PlayerPrefs.GetInt("runs") <= 7)
             {
                 facc = 1.1f;
                 forcey = forcey*facc;

@@ -15,7 +15,7 @@ public class GameMenuLanguageScript : MonoBehaviour {
             selectgamemode.GetComponent<Text>().text = "GAME MODE";
             // The "\n" breaks are laid out for the label width; changing the text may need new
             // breaks.
-            Classic.GetComponent<Text>().text = "PRESS THE  I NNER CIRCLE\nWHEN IT TURNS GREEN";
+            Classic.GetComponent<Text>().text = "PRESS THE  INNER CIRCLE\nWHEN IT TURNS GREEN";
             reflex.GetComponent<Text>().text = "TAP QUICKLY THE\nCIRCLE THAT WILL APPEAR\nIN THE SCREEN IN\nA RANDOM TIME AND\nPOSITION";
             slalom.GetComponent<Text>().text = "DODGE OBSTACLES\nTAPPING IN THE GRAY\nAREA THE POSITION\nYOU WANT TO MOVE\nTHE BALL";
             memory.GetComponent<Text>().text = "MEMORIZE THE SEQUENCE\nAND  REPEAT IT";

@@ -742,21 +742,22 @@ public class MemoryTimeScript : MonoBehaviour {
 
     void Accelerate()
     {
-        // After 12 runs t0 stops shrinking while the others keep scaling. The first sphere's delay
-        // stays fixed, and the gaps after it keep closing.
+        // After 12 runs t0 stops shrinking while the others keep scaling as distances from it. The
+        // first sphere's delay stays fixed, and the gaps after it keep closing without t1 passing t0.
+        float oldx0 = x0;
         if (runs < 12)
         {
             x0 = x0 * acc;
         }
 
-        // The x copies are used here, not t, because t has been counting down all round. Scaling
-        // the starting values keeps every round proportional. With acc 0.9 and a stored t1 of 2.0,
-        // the next round starts t1 at 1.8.
-        x1 = x1 * acc;
-        x2 = x2 * acc;
-        x3 = x3 * acc;
-        x4 = x4 * acc;
-        xf = xf * acc;
+        // The x copies are used here, not t, because t has been counting down all round. Before run
+        // 12 this keeps every round proportional. With acc 0.9 and a stored t1 of 2.0, the next
+        // round starts t1 at 1.8.
+        x1 = x0 + (x1 - oldx0) * acc;
+        x2 = x0 + (x2 - oldx0) * acc;
+        x3 = x0 + (x3 - oldx0) * acc;
+        x4 = x0 + (x4 - oldx0) * acc;
+        xf = x0 + (xf - oldx0) * acc;
 
         PlayerPrefs.SetFloat("t0", x0);
         PlayerPrefs.SetFloat("t1", x1);

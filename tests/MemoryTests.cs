@@ -76,6 +76,24 @@ public class MemoryTests : GameTest
     }
 
     [Fact]
+    public void HardRoundsPastTwelveRunsStillLightEverySphere()
+    {
+        PlayerPrefs.SetInt("mdifficulty", 3);
+        PlayerPrefs.SetInt("lifes", 3);
+        PlayerPrefs.SetInt("runs", 12);
+        PlayerPrefs.SetFloat("acc", 0.8f);
+        string[] timers = { "t0", "t1", "t2", "t3", "t4", "tf" };
+        for (int i = 0; i < timers.Length; i++)
+        {
+            PlayerPrefs.SetFloat(timers[i], 1 + 0.1f * i);
+        }
+        Start("memoryHard");
+        TapSpheres(WatchSequence(1));
+        Assert.Equal("memoryHard", loads.Last());
+        Assert.Equal(5, WatchSequence(1).Count);
+    }
+
+    [Fact]
     public void LastLifeLeadsToGameOverWithARecordPerDifficulty()
     {
         Start("menuMemory");

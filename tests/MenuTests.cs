@@ -47,6 +47,7 @@ public class MenuTests : GameTest
         Assert.EndsWith("banner shown", output.ToString().Trim());
         Run("press Menu.LaunchGameMenu", "press Menu.LaunchMainMenu", "wait 0.1");
         Assert.Equal(1, Count("AudioMenu"));
+        Assert.Equal(1, Count("AdsScript"));
         Assert.Equal(1, Count("Menu"));
 
         Run("press Menu.LaunchGameMenu", "press Menu.StartReflexMenu", "press Menu.StartReflexEasy", "wait 0.1");
@@ -66,7 +67,7 @@ public class MenuTests : GameTest
         Start("menu");
         Run("press Menu.LaunchGameMenu", "wait 0.04");
         Assert.Equal("gameMenu", Player.SceneName);
-        Assert.Equal("PRESS THE  I NNER CIRCLE\nWHEN IT TURNS GREEN", Label("Classic"));
+        Assert.Equal("PRESS THE  INNER CIRCLE\nWHEN IT TURNS GREEN", Label("Classic"));
         Assert.Equal("MEMORIZE THE SEQUENCE\nAND  REPEAT IT", Label("memory"));
 
         PlayerPrefs.SetInt("lang", 1);

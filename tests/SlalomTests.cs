@@ -67,6 +67,23 @@ public class SlalomTests : GameTest
         Assert.Equal(1, Int("enableSpawn"));
     }
 
+    [Theory]
+    [InlineData("StartDodgeEasy", 2, 1.1f)]
+    [InlineData("StartDodgeEasy", 10, 1.05f)]
+    [InlineData("StartDodgeNormal", 5, 1.1f)]
+    [InlineData("StartDodgeHard", 7, 1.1f)]
+    public void EveryRunCountSpeedsTheBlocksUp(string start, int runs, float factor)
+    {
+        StartRoundAndWaitForBlocks(start);
+        PlayerPrefs.SetInt("runs", runs);
+        float force = PlayerPrefs.GetFloat("forcey");
+        int[] blocks = BlockLanes();
+        Tap(GameObject.Find(lanes[Enumerable.Range(0, 3).First(lane => !blocks.Contains(lane))]));
+        WaitFor(() => BlockLanes().Length == 0, 4);
+        Assert.Equal(runs + 1, Int("runs"));
+        Assert.Equal(force * factor, PlayerPrefs.GetFloat("forcey"), 5);
+    }
+
     [Fact]
     public void HitCostsALifeAndTheLastOneLeadsToGameOver()
     {
