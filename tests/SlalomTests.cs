@@ -20,6 +20,15 @@ public class SlalomTests : GameTest
         WaitFor(() => BlockLanes().Length > 0, 4.5f);
     }
 
+    // Taps the lane that no falling block is in and waits for the blocks to leave; gives their lanes.
+    static int[] DodgeTheBlocks()
+    {
+        int[] blocks = BlockLanes();
+        Tap(GameObject.Find(lanes[Enumerable.Range(0, 3).First(lane => !blocks.Contains(lane))]));
+        WaitFor(() => BlockLanes().Length == 0, 4);
+        return blocks;
+    }
+
     [Fact]
     public void TutorialIsTappedThroughOnceThenTheMenuOpens()
     {
@@ -55,9 +64,7 @@ public class SlalomTests : GameTest
     public void DodgedBlockScoresAndSpeedsTheGameUp()
     {
         StartRoundAndWaitForBlocks("StartDodgeEasy");
-        int[] blocks = BlockLanes();
-        Tap(GameObject.Find(lanes[Enumerable.Range(0, 3).First(lane => !blocks.Contains(lane))]));
-        WaitFor(() => BlockLanes().Length == 0, 4);
+        int[] blocks = DodgeTheBlocks();
         Assert.Equal(blocks.Length, PlayerPrefs.GetFloat("dscore"));
         Assert.Equal(3, Int("lifes"));
         Assert.Equal(1, Int("runs"));
@@ -77,9 +84,7 @@ public class SlalomTests : GameTest
         StartRoundAndWaitForBlocks(start);
         PlayerPrefs.SetInt("runs", runs);
         float force = PlayerPrefs.GetFloat("forcey");
-        int[] blocks = BlockLanes();
-        Tap(GameObject.Find(lanes[Enumerable.Range(0, 3).First(lane => !blocks.Contains(lane))]));
-        WaitFor(() => BlockLanes().Length == 0, 4);
+        DodgeTheBlocks();
         Assert.Equal(runs + 1, Int("runs"));
         Assert.Equal(force * factor, PlayerPrefs.GetFloat("forcey"), 5);
     }
